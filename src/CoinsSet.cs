@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class CoinsSet : MonoBehaviour {
+	private float dist;
+	private int i;
+	private int j;
+
+	private GameObject Target;
+	// Use this for initialization
+	void Start () {
+		Target = GameObject.FindGameObjectWithTag ("Player");
+	}
+	
+	/// <summary>
+	/// Unity never calls Update4 itself. Each call leaves active only the children within 100 units
+	/// of the player.
+	/// </summary>
+	void Update4(){
+		if(Target!=null){
+			i=0;
+			for(i=0;i<transform.childCount;i++)
+			{
+				dist = Vector3.Distance(Target.transform.position, transform.GetChild(i).gameObject.transform.position);
+				
+				if (dist < 100) {
+					transform.GetChild(i).gameObject.SetActive(true);
+				} else {
+					transform.GetChild(i).gameObject.SetActive(false);
+				}
+			}
+		}
+	}
+}
