@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Instantiateingcars : MonoBehaviour {
+	// The car picked in the menu.
+	public static int CarIndex;
+}

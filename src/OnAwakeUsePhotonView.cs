@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class OnAwakeUsePhotonView : MonoBehaviour {
+	public static int NumberofPlayers;
+
+	void Awake () {
+		NumberofPlayers = PhotonNetwork.playerList.Length;
+	}
+}

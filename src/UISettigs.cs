@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class UISettigs : MonoBehaviour {
+	public string RaceScene;
+
+	public void PlayCar () {
+		Application.LoadLevel (RaceScene);
+	}
+}
