@@ -1,0 +1,41 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+// Each test starts from a fresh host: no prefs, no sign-in, no room, no network, nothing bought.
+public class Play {
+	public Play () {
+		PlayerPrefs.DeleteAll ();
+		Time.timeScale = 1;
+		Instantiateingcars.CarIndex = 0;
+		Application.internetReachability = NetworkReachability.NotReachable;
+		PhotonNetwork.playerList = new PhotonPlayer[0];
+		PhotonNetwork.player = new PhotonPlayer ();
+		PhotonNetwork.connectionStateDetailed = PeerState.Disconnected;
+		PhotonNetwork.room = null;
+		GooglePlayConnection.State = GPConnectionState.STATE_DISCONNECTED;
+		SA_Singleton<GooglePlayManager>.Instance.unlocked.Clear ();
+		SA_Singleton<AndroidInAppPurchaseManager>.Instance.Inventory = new PurchaseInventory ();
+		Advertisement.isSupported = false;
+		Advertisement.outcome = ShowResult.Finished;
+	}
+
+	// The menu, then the race scene built but not yet woken, as after pressing play.
+	protected void Race (string level) {
+		Scenes.Open ("MainMenu");
+		Run (1);
+		Application.LoadLevel (level);
+		Run (1);
+	}
+
+	protected void Run (int frames) {
+		for (int i = 0; i < frames; i++)
+			Scenes.Step (1 / 30f);
+	}
+
+	protected T Find<T> (string name) where T : Component {
+		return GameObject.Find (name).GetComponent<T> ();
+	}
+}
