@@ -12,10 +12,9 @@ public class CoinsSet : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unity never calls Update4 itself. Each call leaves active only the children within 100 units
-	/// of the player.
+	/// Each frame leaves active only the children within 100 units of the player.
 	/// </summary>
-	void Update4(){
+	void Update(){
 		if(Target!=null){
 			i=0;
 			for(i=0;i<transform.childCount;i++)

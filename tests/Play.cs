@@ -35,6 +35,13 @@ public class Play {
 			Scenes.Step (1 / 30f);
 	}
 
+	// Holds the accel pedal until the car has passed z.
+	protected void Drive (float z) {
+		Find<Accel> ("accel").SetAccel ();
+		while (GameObject.FindGameObjectWithTag ("Player").transform.position.z < z)
+			Run (1);
+	}
+
 	protected T Find<T> (string name) where T : Component {
 		return GameObject.Find (name).GetComponent<T> ();
 	}
