@@ -101,8 +101,9 @@ public class Scenes {
 		ads.AddComponent<AndroidAdMobBannerInterstitial> ();
 
 		GameObject sounds = Make ("Sounds", null);
-		foreach (string s in new string[] { "Car Brake", "Motoroffload", "ClapsSound", "LowBattery" })
+		foreach (string s in new string[] { "Car Brake", "Motoroffload", "ClapsSound" })
 			Add<AudioSource> (s, sounds);
+		GameObject lowBattery = Add<AudioSource> ("LowBattery", sounds).gameObject;
 		SelectedCars selected = Add<SelectedCars> ("SelectedCars", null);
 		selected.sfxParent = sounds;
 		AudioSource music = Add<AudioSource> ("Music", selected.gameObject);
@@ -133,6 +134,7 @@ public class Scenes {
 		Make ("CameraHud", raceCamera);
 		CarSmoothFollow follow = raceCamera.AddComponent<CarSmoothFollow> ();
 		follow.height = 3;
+		follow.lookAtVector = new Vector3 (2, 1, 4);
 		follow.distance = 8.5f;
 		follow.distanceSnapTime = 0.3f;
 		follow.distanceMultiplier = 0.1f;
@@ -149,14 +151,14 @@ public class Scenes {
 		accel.fuelbar = Add<UISprite> ("FuelBar", fuelUi);
 		accel.fuelbar.color = new Color (0, 1, 0, 1);
 		accel.fuelwaring = Hidden ("FuelWarning", hud);
-		accel.uiobject = hud;
+		accel.uiobject = Make ("Dashboard", hud);
 		accel.statscreen = Hidden ("StatScreen", ui);
-		accel.lowbattery = GameObject.Find ("LowBattery");
+		accel.lowbattery = lowBattery;
 		accel.mainCamera = camera;
-		accel.airtimecoins = Add<UILabel> ("AirTimeCoins", hud);
+		accel.airtimecoins = Add<UILabel> ("AirTimeCoins", accel.uiobject);
 		accel.cointext = Add<TextMesh> ("CoinText", null);
-		accel.RpmMeter = Make ("RpmNeedle", hud);
-		accel.SpeedMeter = Make ("SpeedNeedle", hud);
+		accel.RpmMeter = Make ("RpmNeedle", accel.uiobject);
+		accel.SpeedMeter = Make ("SpeedNeedle", accel.uiobject);
 		accel.ResumeGamePanel = Hidden ("ResumeGamePanel", ui);
 		accel.timer = 0.5f;
 
