@@ -30,6 +30,17 @@ public class Play {
 		Run (1);
 	}
 
+	// Joined as the room's first player, whose car Photon has made.
+	protected void TwoPlayerRace () {
+		Race ("DesertScene");
+		multiplayerScript.MultiPlayer = true;
+		PhotonNetwork.player = new PhotonPlayer { ID = 1, name = "Ann" };
+		PhotonNetwork.playerList = new PhotonPlayer[] { PhotonNetwork.player };
+		PhotonNetwork.connectionStateDetailed = PeerState.Joined;
+		PhotonNetwork.room = new Room { maxPlayers = 2 };
+		Find<SelectedCars> ("SelectedCars").UserSelectedCar [0].SetActive (true);
+	}
+
 	protected void Run (int frames) {
 		for (int i = 0; i < frames; i++)
 			Scenes.Step (1 / 30f);
@@ -38,8 +49,20 @@ public class Play {
 	// Holds the accel pedal until the car has passed z.
 	protected void Drive (float z) {
 		Find<Accel> ("accel").SetAccel ();
-		while (GameObject.FindGameObjectWithTag ("Player").transform.position.z < z)
+		RunUntil (() => Car ().transform.position.z >= z);
+	}
+
+	protected void RunUntil (System.Func<bool> done) {
+		for (int i = 0; i < 3000 && !done (); i++)
 			Run (1);
+	}
+
+	protected GameObject Car () {
+		return GameObject.FindGameObjectWithTag ("Player");
+	}
+
+	protected void Place (float z) {
+		Car ().transform.position = new Vector3 (0, 0, z);
 	}
 
 	protected T Find<T> (string name) where T : Component {
