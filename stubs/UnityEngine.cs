@@ -234,8 +234,8 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public const float Deg2Rad = (float)Math.PI / 180;
-		public const float Rad2Deg = 180 / (float)Math.PI;
+		internal const float Deg2Rad = (float)Math.PI / 180;
+		internal const float Rad2Deg = 180 / (float)Math.PI;
 
 		internal static float Wrap (float degrees) {
 			degrees %= 360;

@@ -92,26 +92,16 @@ public class DistanceTests : Play {
 	}
 
 	[Fact]
-	public void StoreHighScoreSavesTheRecordInBothStores () {
+	public void StoreHighScoreSavesTheRecordInBothStoresAndNeverLowersIt () {
 		PlayerPrefs.SetString ("CardBoardGameData", "{\"coins\":5}");
 		Race ("SewerScene");
 		Run (1);
-		Place (400);
-		Run (1);
-		Find<PauseScript> ("Pause").StoreHighScore ();
-		Assert.Equal (400, PlayerPrefs.GetFloat ("SewerDistance"));
-		Assert.Equal ("{\"coins\":5,\"SewerSetDistance\":400}", PlayerPrefs.GetString ("CardBoardGameData"));
-	}
-
-	[Fact]
-	public void ALowerDistanceNeverOverwritesTheRecord () {
-		PlayerPrefs.SetFloat ("SewerDistance", 500);
-		Race ("SewerScene");
-		Run (1);
-		Place (400);
-		Run (1);
-		Find<PauseScript> ("Pause").StoreHighScore ();
-		Assert.Equal (500, PlayerPrefs.GetFloat ("SewerDistance"));
-		Assert.Equal ("", PlayerPrefs.GetString ("CardBoardGameData"));
+		foreach (float z in new float[] { 400, 300 }) {
+			Place (z);
+			Run (1);
+			Find<PauseScript> ("Pause").StoreHighScore ();
+			Assert.Equal (400, PlayerPrefs.GetFloat ("SewerDistance"));
+			Assert.Equal ("{\"coins\":5,\"SewerSetDistance\":400}", PlayerPrefs.GetString ("CardBoardGameData"));
+		}
 	}
 }
