@@ -128,16 +128,16 @@ public class PauseScript : MonoBehaviour {
     {
         if (Playercar != null)
         {
+            float lastDistance = presentDistance;
             presentDistance = Mathf.Round(Playercar.transform.position.z);
 
             //Airship
             if (Application.loadedLevelName == "DesertScene")
             {
-                // Flyovers trigger on multiples of 300 only when the rounded distance lands
-                // exactly on one; a car fast enough to skip the integer in one frame misses that
-                // trigger. The previousDistance1 check stops the same mark firing twice while the
-                // car sits on it.
-                if (presentDistance % 300 == 0 && airPlane1 == false && presentDistance != 0 && presentDistance > previousDistance1)
+                // Flyovers trigger on the frame the rounded distance reaches a multiple of 300,
+                // even when it steps over it. The previousDistance1 check stops the same mark
+                // firing twice when the car backs up and passes it again.
+                if (presentDistance - presentDistance % 300 > lastDistance && airPlane1 == false && presentDistance != 0 && presentDistance > previousDistance1)
                 {
                     airPlane1 = true;
                     previousDistance1 = presentDistance;
@@ -168,7 +168,7 @@ public class PauseScript : MonoBehaviour {
             {
                 // The biplane uses multiples of 250, e.g. 250, 500, 750, with its own
                 // previousDistance2 so it runs independently of the airship.
-                if (presentDistance % 250 == 0 && airPlane == false && presentDistance != 0 && presentDistance > previousDistance2)
+                if (presentDistance - presentDistance % 250 > lastDistance && airPlane == false && presentDistance != 0 && presentDistance > previousDistance2)
                 {
                     airPlane = true;
                     previousDistance2 = presentDistance;
@@ -200,7 +200,7 @@ public class PauseScript : MonoBehaviour {
             {
                 // The surfer shares planelife with the biplane. Both only run in different scenes,
                 // so the timer is never used by both at once.
-                if (presentDistance % 250 == 0 && sufer == false && presentDistance != 0 && presentDistance > previousDistance3)
+                if (presentDistance - presentDistance % 250 > lastDistance && sufer == false && presentDistance != 0 && presentDistance > previousDistance3)
                 {
                     sufer = true;
                     previousDistance3 = presentDistance;
@@ -234,7 +234,7 @@ public class PauseScript : MonoBehaviour {
             // Every 500 units, e.g. 500, 1000, 1500, counts as a cleared level. previousDistance
             // keeps one mark from counting twice, and LevelComplete blocks a new level while the
             // banner is still on screen.
-            if (presentDistance % 500 == 0 && presentDistance != 0 && LevelComplete == false && presentDistance > previousDistance)
+            if (presentDistance - presentDistance % 500 > lastDistance && presentDistance != 0 && LevelComplete == false && presentDistance > previousDistance)
             {
                 anim1.SetBool("happy", true);
 
@@ -275,15 +275,15 @@ public class PauseScript : MonoBehaviour {
                 {
                     if (PlayerPrefs.GetFloat("DesertDistance") < presentDistance)
                     {
-                        // Achievements fire only on the frame the rounded distance equals 1000 or
-                        // 5000 exactly, and only while beating the saved scene record. A run below
+                        // Achievements fire only on the frame the rounded distance reaches 1000 or
+                        // 5000, and only while beating the saved scene record. A run below
                         // the record never unlocks them.
-                        if (presentDistance == 1000)
+                        if (presentDistance >= 1000 && lastDistance < 1000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                         }
-                        if (presentDistance == 5000)
+                        if (presentDistance >= 5000 && lastDistance < 5000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
@@ -296,12 +296,12 @@ public class PauseScript : MonoBehaviour {
                 {
                     if (PlayerPrefs.GetFloat("JungleDistance") < presentDistance)
                     {
-                        if (presentDistance == 1000)
+                        if (presentDistance >= 1000 && lastDistance < 1000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                         }
-                        if (presentDistance == 5000)
+                        if (presentDistance >= 5000 && lastDistance < 5000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
@@ -313,12 +313,12 @@ public class PauseScript : MonoBehaviour {
                 {
                     if (PlayerPrefs.GetFloat("BeachDistance") < presentDistance)
                     {
-                        if (presentDistance == 1000)
+                        if (presentDistance >= 1000 && lastDistance < 1000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                         }
-                        if (presentDistance == 5000)
+                        if (presentDistance >= 5000 && lastDistance < 5000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
@@ -330,12 +330,12 @@ public class PauseScript : MonoBehaviour {
                 {
                     if (PlayerPrefs.GetFloat("SnowDistance") < presentDistance)
                     {
-                        if (presentDistance == 1000)
+                        if (presentDistance >= 1000 && lastDistance < 1000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                         }
-                        if (presentDistance == 5000)
+                        if (presentDistance >= 5000 && lastDistance < 5000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
@@ -347,12 +347,12 @@ public class PauseScript : MonoBehaviour {
                 {
                     if (PlayerPrefs.GetFloat("SewerDistance") < presentDistance)
                     {
-                        if (presentDistance == 1000)
+                        if (presentDistance >= 1000 && lastDistance < 1000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_1000");
                         }
-                        if (presentDistance == 5000)
+                        if (presentDistance >= 5000 && lastDistance < 5000)
                         {
                             SA_Singleton<GooglePlayManager>.Instance.RevealAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");
                             SA_Singleton<GooglePlayManager>.Instance.UnlockAchievementById("ACHIEVEMENT_ID_DISTANCE_5000");

@@ -60,6 +60,24 @@ public class DistanceTests : Play {
 	}
 
 	[Fact]
+	public void MarksCountWhenAFrameStepsOverThem () {
+		Race ("DesertScene");
+		Run (1);
+		Place (998);
+		Run (1);
+		Place (1002);
+		Run (1);
+		Assert.Contains ("ACHIEVEMENT_ID_DISTANCE_1000", SA_Singleton<GooglePlayManager>.Instance.unlocked);
+		Assert.Equal ("Level 1 Completed", Find<PauseScript> ("Pause").LevelCleared.GetComponent<UILabel> ().text);
+		Assert.True (GameObject.Find ("BI_PLANE").activeSelf);
+		Place (1198);
+		Run (1);
+		Place (1202);
+		Run (1);
+		Assert.True (GameObject.Find ("AirShip").activeSelf);
+	}
+
+	[Fact]
 	public void DesertFlyovers () {
 		Race ("DesertScene");
 		GameObject airship = GameObject.Find ("AirShip"), biplane = GameObject.Find ("BI_PLANE");
