@@ -510,6 +510,7 @@ public class PauseScript : MonoBehaviour {
 
 
             mainCamera.transform.GetChild(1).GetComponent<AudioSource>().enabled = false;
+            GameEndScript.anubiSoundoff = true;
             for (int i = 0; i < soundObject.transform.childCount; i++)
             {
                 soundObject.transform.GetChild(i).gameObject.GetComponent<AudioSource>().enabled = false;
