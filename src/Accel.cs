@@ -160,9 +160,7 @@ public class Accel : MonoBehaviour {
 				GetComponent<BoxCollider>().enabled =false;
 				brake.GetComponent<BoxCollider>().enabled =false;
 				
-				int i =0;
-				
-				Player.SendMessage("BatteryComplete",i);
+				Player.SendMessage("BatteryComplete",0);
 				// playerdie is static and goes up on every frame that the stopped car meets this
 				// test. The first hit shows the resume panel and sets dontenter, which keeps this
 				// instance out of the stat-screen branch.
@@ -270,8 +268,8 @@ public class Accel : MonoBehaviour {
 			RpmMeter.transform.Rotate(0,0,Time.deltaTime*50);
 		}
 
-		// 57.29578 turns radians into degrees. At speed 10 the needle turns 57.3° back from 360.
-		float rot = (speed/10)*57.29578f;
+		// At speed 10 the needle turns one radian, 57.3°, back from 360.
+		float rot = (speed/10)*Mathf.Rad2Deg;
 		SpeedMeter.transform.localEulerAngles = new Vector3(0,0,360-rot);
 
 	}

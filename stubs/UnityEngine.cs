@@ -235,7 +235,7 @@ namespace UnityEngine {
 
 	public static class Mathf {
 		internal const float Deg2Rad = (float)Math.PI / 180;
-		internal const float Rad2Deg = 180 / (float)Math.PI;
+		public const float Rad2Deg = 180 / (float)Math.PI;
 
 		internal static float Wrap (float degrees) {
 			degrees %= 360;
