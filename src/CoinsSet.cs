@@ -3,7 +3,6 @@ using UnityEngine;
 public class CoinsSet : MonoBehaviour {
 	private float dist;
 	private int i;
-	private int j;
 
 	private GameObject Target;
 	// Use this for initialization
@@ -16,10 +15,9 @@ public class CoinsSet : MonoBehaviour {
 	/// </summary>
 	void Update(){
 		if(Target!=null){
-			i=0;
 			for(i=0;i<transform.childCount;i++)
 			{
-				dist = Vector3.Distance(Target.transform.position, transform.GetChild(i).gameObject.transform.position);
+				dist = Vector3.Distance(Target.transform.position, transform.GetChild(i).position);
 				
 				if (dist < 100) {
 					transform.GetChild(i).gameObject.SetActive(true);
