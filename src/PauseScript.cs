@@ -31,13 +31,13 @@ public class PauseScript : MonoBehaviour {
     public bool LevelComplete1;
     public Animator anim1;
     // Airship
-    private bool airPlane,airPlane1;
+    private bool airPlane,airShip;
     private bool sufer;
     GameObject Aireoplane,Airship,Suffer,SufferDie;
-    float planelife,planelife1;
-    float previousDistance1;
-    float previousDistance2;
-    float previousDistance3;
+    float planelife,airShipLife;
+    float previousAirShipDistance;
+    float previousPlaneDistance;
+    float previousSurferDistance;
     int level = 0;
     void Start()
     {
@@ -135,43 +135,43 @@ public class PauseScript : MonoBehaviour {
             if (Application.loadedLevelName == "DesertScene")
             {
                 // Flyovers trigger on the frame the rounded distance reaches a multiple of 300,
-                // even when it steps over it. The previousDistance1 check stops the same mark
+                // even when it steps over it. The previousAirShipDistance check stops the same mark
                 // firing twice when the car backs up and passes it again.
-                if (presentDistance - presentDistance % 300 > lastDistance && airPlane1 == false && presentDistance != 0 && presentDistance > previousDistance1)
+                if (presentDistance - presentDistance % 300 > lastDistance && airShip == false && presentDistance != 0 && presentDistance > previousAirShipDistance)
                 {
-                    airPlane1 = true;
-                    previousDistance1 = presentDistance;
+                    airShip = true;
+                    previousAirShipDistance = presentDistance;
                 }
-                if (airPlane1)
+                if (airShip)
                 {
                     Airship.SetActive(true);
                     // The airship stays active for 15 seconds of scaled time, then hides until the
                     // next multiple of 300.
-                    planelife1 += Time.deltaTime;
-                    if (planelife1 > 15)
+                    airShipLife += Time.deltaTime;
+                    if (airShipLife > 15)
                     {
-                        airPlane1 = false;
-                        planelife1 = 0;
+                        airShip = false;
+                        airShipLife = 0;
                     }
                     // The airship is pinned 50 units past the distance that triggered it, so it
                     // stays put in the world while the car drives past.
-                    Airship.transform.position = new Vector3(Airship.transform.position.x, Mathf.Lerp(Airship.transform.position.y, Playercar.transform.position.y, Time.deltaTime * 3), previousDistance1 + 50);
+                    Airship.transform.position = new Vector3(Airship.transform.position.x, Mathf.Lerp(Airship.transform.position.y, Playercar.transform.position.y, Time.deltaTime * 3), previousAirShipDistance + 50);
                 }
                 else
                 {
                     Airship.SetActive(false);
-                    Airship.transform.position = new Vector3(Airship.transform.position.x, Mathf.Lerp(Airship.transform.position.y, Playercar.transform.position.y, Time.deltaTime * 3), previousDistance1 + 50);
+                    Airship.transform.position = new Vector3(Airship.transform.position.x, Mathf.Lerp(Airship.transform.position.y, Playercar.transform.position.y, Time.deltaTime * 3), previousAirShipDistance + 50);
                 }
             }
             // Areoplane
             if (Application.loadedLevelName == "DesertScene")
             {
                 // The biplane uses multiples of 250, e.g. 250, 500, 750, with its own
-                // previousDistance2 so it runs independently of the airship.
-                if (presentDistance - presentDistance % 250 > lastDistance && airPlane == false && presentDistance != 0 && presentDistance > previousDistance2)
+                // previousPlaneDistance so it runs independently of the airship.
+                if (presentDistance - presentDistance % 250 > lastDistance && airPlane == false && presentDistance != 0 && presentDistance > previousPlaneDistance)
                 {
                     airPlane = true;
-                    previousDistance2 = presentDistance;
+                    previousPlaneDistance = presentDistance;
                 }
                 if (airPlane == true)
                 {
@@ -200,10 +200,10 @@ public class PauseScript : MonoBehaviour {
             {
                 // The surfer shares planelife with the biplane. Both only run in different scenes,
                 // so the timer is never used by both at once.
-                if (presentDistance - presentDistance % 250 > lastDistance && sufer == false && presentDistance != 0 && presentDistance > previousDistance3)
+                if (presentDistance - presentDistance % 250 > lastDistance && sufer == false && presentDistance != 0 && presentDistance > previousSurferDistance)
                 {
                     sufer = true;
-                    previousDistance3 = presentDistance;
+                    previousSurferDistance = presentDistance;
                 }
                 if (sufer == true)
                 {
