@@ -30,6 +30,6 @@ public class CutScript : MonoBehaviour {
 	IEnumerator SoundPlay()
 	{
 		yield return new WaitForSeconds (waitsecond);
-		transform.gameObject.audio.Play ();
+		gameObject.audio.Play ();
 	}
 }
