@@ -20,10 +20,7 @@ public class CarSmoothFollow : MonoBehaviour {
 	float currentRotationAngle;
 	float currentHeight;
 	
-	Quaternion currentRotation;
-	
 	Vector3 wantedPosition;
-	float yVelocity;
 	float zVelocity;
 	public float wantedangle;
 
